@@ -38,7 +38,7 @@ namespace Tests
         [InlineData("12345678", "Ò,BXnOÓ")] //Set C only.
         [InlineData("AB123456CD", "ÑABÌ,BXÍCD~Ó")] //B to C and back.
         [InlineData("A1234567", "ÑAÌ,BXÍ7#Ó")] //Odd run of digits.
-        [InlineData("A12345B", "ÑA12345B,Ó")] //Too short a run inside.
+        [InlineData("A12345B", "ÑA12345BLÓ")] //Too short a run inside.
         [InlineData("héllo", "")] //Outside ASCII 32 to 126.
         public void StringToBarcode128_EncodesInSetsBAndC(String line, String expected)
         {
