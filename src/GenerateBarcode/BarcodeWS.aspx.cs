@@ -18,14 +18,14 @@ namespace GenerateBarcode
                     ddTypes.Items.Add(type.ToString());
                 }
 
-                ddTypes.SelectedIndex = 28;
+                ddTypes.SelectedIndex = (Int32)TYPE.CODE128;
 
                 ddImageType.Items.Clear();
                 foreach (SaveTypes type in Enum.GetValues(typeof(SaveTypes)))
                 {
                     ddImageType.Items.Add(type.ToString());
                 }
-                ddImageType.SelectedIndex = 2; //Set Image type to PNG.
+                ddImageType.SelectedIndex = (Int32)SaveTypes.PNG;
             }
         }
 
