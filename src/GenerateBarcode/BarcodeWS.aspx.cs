@@ -31,7 +31,7 @@ namespace GenerateBarcode
 
         protected void ShowImage(byte[] image, Image imgControl)
         {
-            if(image != null & imgControl != null)
+            if(image != null && imgControl != null)
             {
                 String base64String = Convert.ToBase64String(image, 0, image.Length);
 
