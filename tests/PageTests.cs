@@ -21,7 +21,7 @@ namespace Tests
                 form.Add(field.Groups[1].Value, field.Groups[2].Value);
             form.Add("tbBarcode", "Hello 12345");
             form.Add("ddTypes", "CODE128");
-            form.Add("ddImageType", "PNG");
+            form.Add("ddImageType", "JPG");
             form.Add("tbHeight", height);
             form.Add("tbWidth", "300");
             form.Add("GetBarcodeImage", "Get barcode");
@@ -43,7 +43,7 @@ namespace Tests
                 }
 
                 String result = Post(page, "60");
-                Assert.Contains("id=\"imgBarcode\" src=\"data:image/png;base64,", result);
+                Assert.Contains("id=\"imgBarcode\" src=\"data:image/jpeg;base64,", result);
                 Assert.Contains("id=\"imgBarcodeFromFont\" src=\"data:image/png;base64,", result);
                 Assert.Contains("value=\"ÑHello Ì,BÍ5AÓ\" name=\"txtBarcodeString\"", result);
                 Assert.DoesNotContain("data:image", Post(page, ""));

@@ -29,13 +29,13 @@ namespace GenerateBarcode
             }
         }
 
-        protected void ShowImage(byte[] image, Image imgControl)
+        protected void ShowImage(byte[] image, Image imgControl, SaveTypes imgType)
         {
             if(image != null && imgControl != null)
             {
                 String base64String = Convert.ToBase64String(image, 0, image.Length);
 
-                imgControl.ImageUrl = "data:image/png;base64," + base64String;
+                imgControl.ImageUrl = "data:" + System.Web.MimeMapping.GetMimeMapping("." + imgType) + ";base64," + base64String;
                 imgControl.Visible = true;
             }
         }
@@ -54,7 +54,7 @@ namespace GenerateBarcode
 
                 imgBarcode.Width = new Unit(Width);
 
-                ShowImage(barcodeImageByte, imgBarcode);
+                ShowImage(barcodeImageByte, imgBarcode, saveType);
 
                 String barcodeString = WS.StringToBarcode128(tbBarcode.Text);
 
@@ -65,7 +65,7 @@ namespace GenerateBarcode
 
                 imgBarcodeFromFont.Width = new Unit(Width);
 
-                ShowImage(barcodeImageByteFromFont, imgBarcodeFromFont);
+                ShowImage(barcodeImageByteFromFont, imgBarcodeFromFont, SaveTypes.PNG);
             }
         }
 
